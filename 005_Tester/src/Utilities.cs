@@ -1,0 +1,14 @@
+using CS = ClassLibrary1.CollectionSupport;
+
+namespace Tester
+{
+	/// <summary>
+	/// This class has no members; the test helpers used here are in Utility and Support.
+	/// </summary>
+	class Utilities
+	{
+	}
+
+
+
+}
