@@ -1,7 +1,5 @@
-using AmosEngineLib;
 using Microsoft.VisualBasic.FileIO;
 using NUnit.Framework;
-using NUnitAmos.Localization;
 using System;
 using System.IO;
 using System.Linq;
@@ -63,7 +61,7 @@ namespace Tester
 
 			string testEngineLocation = Path.Combine( Utility.GetVersionFolderFullPath(), "TestUtilities",
 				"Amos.TestEngine.dll" );
-			string testEngineDestination = Path.Combine( Utility.GetAmosProgramPath(), Path.GetFileName( testEngineLocation ) );
+			string testEngineDestination = Path.Combine( Utility.GetZenraraProgramPath(), Path.GetFileName( testEngineLocation ) );
 			// The copy overwrites any existing test engine DLL in the program folder.
 			File.Copy( testEngineLocation, testEngineDestination, true );
 

@@ -1,6 +1,5 @@
 using ZenraraRandom;
 using ClassLibrary1;
-using BayesU;
 
 using NUnit.Framework;
 
@@ -11,7 +10,6 @@ using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Diagnostics;
-using Zenrara.Debug;
 
 namespace Tester
 {

@@ -1,9 +1,7 @@
 using AmosDebug;
-using AmosEngineLib;
 using NUnit.Framework;
 using Su = ClassLibrary1.Su;
 using MRegional = ClassLibrary1.MRegional;
-using FS = ClassLibrary1.FileSupport;
 using System.Management;
 using System.Linq.Expressions;
 

@@ -1,6 +1,5 @@
 using ZenraraRandom;
 using ClassLibrary1;
-using BayesU;
 
 using NUnit.Framework;
 using ZenraraEngineLib;
@@ -8,7 +7,6 @@ using ZenraraEngineLib;
 using PZenraraOutputComparer;
 
 using System.IO;
-using Zenrara.Debug;
 using System.Globalization;
 
 namespace Tester

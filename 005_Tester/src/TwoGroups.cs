@@ -1,10 +1,9 @@
 using AmosDebug;
-using AmosEngineLib;
+using ZenraraEngineLib;
 using NUnit.Framework;
 using System.IO;
 using Su = ClassLibrary1.Su;
 using MRegional = ClassLibrary1.MRegional;
-using FS = ClassLibrary1.FileSupport;
 using System.Management;
 using System.Linq.Expressions;
 
@@ -22,7 +21,7 @@ namespace Tester
 		private string nameRecall2;
 
 
-		private AmosEngine sem;
+		private ZenraraEngine sem;
 
 		[SetUp]
 		public void Setup()
@@ -41,11 +40,11 @@ namespace Tester
 				nameRecall2 = "recall2";
 			}
 
-			sem = new AmosEngine();
+			sem = new ZenraraEngine();
 
 			// The estimates must be requested before fitting, or the row and column name queries
 			// have nothing to report.
-			sem.NeedEstimates( AmosEngine.TMatrixID.amStation );
+			sem.NeedEstimates( ZenraraEngine.TMatrixID.amStation );
 
 			// The first BeginGroup makes group 1 and the second makes group 2, so the group
 			// numbers passed to RowNames and ColumnNames follow this order.
@@ -90,7 +89,7 @@ namespace Tester
 		public void RowAndColumnNames1()
 		{
 			string[] rnGroup1 = null;
-			sem.RowNames( AmosEngine.TMatrixID.amStation, ref rnGroup1, 1 );
+			sem.RowNames( ZenraraEngine.TMatrixID.amStation, ref rnGroup1, 1 );
 			// GetUpperBound(0) is the last index, so the count is one more; for example an upper
 			// bound of 3 means 4 names.
 			int badNamesUBound = rnGroup1.GetUpperBound( 0 );
@@ -98,14 +97,14 @@ namespace Tester
 			Assert.AreEqual( 1, numberOfNames, "number of names in group 1" );
 			Assert.AreEqual( nameRecall1, rnGroup1[ 0 ], "name 1 in group 1" );
 
-			sem.ColumnNames( AmosEngine.TMatrixID.amStation, ref rnGroup1, 1 );
+			sem.ColumnNames( ZenraraEngine.TMatrixID.amStation, ref rnGroup1, 1 );
 			badNamesUBound = rnGroup1.GetUpperBound( 0 );
 			numberOfNames = badNamesUBound + 1;
 			Assert.AreEqual( 1, numberOfNames, "number of names in group 1" );
 			Assert.AreEqual( nameRecall2, rnGroup1[ 0 ], "name 1 in group 1" );
 
 			string[] rnGroup2 = null;
-			sem.RowNames( AmosEngine.TMatrixID.amStation, ref rnGroup2, 2 );
+			sem.RowNames( ZenraraEngine.TMatrixID.amStation, ref rnGroup2, 2 );
 			badNamesUBound = rnGroup2.GetUpperBound( 0 );
 			numberOfNames = badNamesUBound + 1;
 			Assert.AreEqual( 4, numberOfNames, "number of names in group 2" );
@@ -115,7 +114,7 @@ namespace Tester
 			Assert.AreEqual( "attract", rnGroup2[ 2 ], "name 3 in group 2" );
 			Assert.AreEqual( "academic", rnGroup2[ 3 ], "name 4 in group 2" );
 
-			sem.ColumnNames( AmosEngine.TMatrixID.amStation, ref rnGroup2, 2 );
+			sem.ColumnNames( ZenraraEngine.TMatrixID.amStation, ref rnGroup2, 2 );
 			badNamesUBound = rnGroup2.GetUpperBound( 0 );
 			numberOfNames = badNamesUBound + 1;
 			Assert.AreEqual( 1, numberOfNames, "number of names in group 1" );
@@ -131,13 +130,13 @@ namespace Tester
 		public void RowAndColumnNames2()
 		{
 			string[] rnGroup2 = null;
-			sem.ColumnNames( AmosEngine.TMatrixID.amStation, ref rnGroup2, 2 );
+			sem.ColumnNames( ZenraraEngine.TMatrixID.amStation, ref rnGroup2, 2 );
 			var badNamesUBound = rnGroup2.GetUpperBound( 0 );
 			var numberOfNames = badNamesUBound + 1;
 			Assert.AreEqual( 1, numberOfNames, "number of names in group 1" );
 			Assert.AreEqual( "factor", rnGroup2[ 0 ], "name 1 in group 1" );
 
-			sem.RowNames( AmosEngine.TMatrixID.amStation, ref rnGroup2, 2 );
+			sem.RowNames( ZenraraEngine.TMatrixID.amStation, ref rnGroup2, 2 );
 			badNamesUBound = rnGroup2.GetUpperBound( 0 );
 			numberOfNames = badNamesUBound + 1;
 			Assert.AreEqual( 4, numberOfNames, "number of names in group 2" );
@@ -147,13 +146,13 @@ namespace Tester
 			Assert.AreEqual( "academic", rnGroup2[ 3 ], "name 4 in group 2" );
 
 			string[] rnGroup1 = null;
-			sem.ColumnNames( AmosEngine.TMatrixID.amStation, ref rnGroup1, 1 );
+			sem.ColumnNames( ZenraraEngine.TMatrixID.amStation, ref rnGroup1, 1 );
 			badNamesUBound = rnGroup1.GetUpperBound( 0 );
 			numberOfNames = badNamesUBound + 1;
 			Assert.AreEqual( 1, numberOfNames, "number of names in group 1" );
 			Assert.AreEqual( nameRecall2, rnGroup1[ 0 ], "name 1 in group 1" );
 
-			sem.RowNames( AmosEngine.TMatrixID.amStation, ref rnGroup1, 1 );
+			sem.RowNames( ZenraraEngine.TMatrixID.amStation, ref rnGroup1, 1 );
 			badNamesUBound = rnGroup1.GetUpperBound( 0 );
 			numberOfNames = badNamesUBound + 1;
 			Assert.AreEqual( 1, numberOfNames, "number of names in group 1" );
@@ -171,7 +170,7 @@ namespace Tester
 		{
 			AmosMatrix matrix = new AmosMatrix();
 			AmosDebug.AmosDebug debug = new AmosDebug.AmosDebug();
-			sem.GetEstimatesEx( AmosEngine.TMatrixID.amStation, matrix, 2 );
+			sem.GetEstimatesEx( ZenraraEngine.TMatrixID.amStation, matrix, 2 );
 			debug.PrintX( matrix );
 
 			Assert.AreEqual( matrix.NColumns, 1 );
@@ -195,7 +194,7 @@ namespace Tester
 
 			// The same matrix object is filled again for group 1, so its size and names must be
 			// replaced and not kept from group 2.
-			sem.GetEstimatesEx( AmosEngine.TMatrixID.amStation, matrix, 1 );
+			sem.GetEstimatesEx( ZenraraEngine.TMatrixID.amStation, matrix, 1 );
 
 			Assert.AreEqual( matrix.NColumns, 1 );
 			Assert.AreEqual( matrix.NRows, 1 );

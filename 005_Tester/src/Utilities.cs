@@ -1,4 +1,3 @@
-using CS = ClassLibrary1.CollectionSupport;
 
 namespace Tester
 {
