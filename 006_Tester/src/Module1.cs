@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using System.Windows.Forms;
-using PAmosOutputComparer;
+using PZenraraOutputComparer;
 using Amos;
 using Amos.NSMultipleGroups;
 using ClassLibrary1;
@@ -460,7 +460,7 @@ namespace Tester
 			// The estimation writes the .amosoutput file beside the .amw in the examples
 			// directory, which is the second file compared below.
 			Pd.AnalyzeCalculateEstimates();
-			ComClassAmosOutputComparer theComparer = new ComClassAmosOutputComparer();
+			ComClassZenraraOutputComparer theComparer = new ComClassZenraraOutputComparer();
 			if (theComparer.FilesMatchEx(GetBaselineDirectory() + "\\" + nameWithoutExtension + ".amosoutput", GetExamplesDirectory() + "\\" + nameWithoutExtension + ".amosoutput", AllowReducedPrecision))
 			{
 				Console.WriteLine("TESTED SUCCESSFULLY " + gTestID);
@@ -493,7 +493,7 @@ namespace Tester
 			Console.WriteLine("Testing Amos Graphics Example: " + NameWithoutExtension);
 			Pd.FileOpen(GetExamplesDirectory() + "\\" + NameWithoutExtension + ".amw", Pd.PDSaveChangesEnum.pyNo);
 			Pd.AnalyzeCalculateEstimates();
-			ComClassAmosOutputComparer theComparer = new ComClassAmosOutputComparer();
+			ComClassZenraraOutputComparer theComparer = new ComClassZenraraOutputComparer();
 			bool isMatch = theComparer.FilesMatchEx(GetBaselineDirectory() + "\\" + NameWithoutExtension + ".amosoutput", GetExamplesDirectory() + "\\" + NameWithoutExtension + ".amosoutput", AllowReducedPrecision);
 			if (isMatch)
 			{
@@ -527,7 +527,7 @@ namespace Tester
 			Console.WriteLine("Amos Graphics Tutorial Example: " + NameWithoutExtension);
 			Pd.FileOpen(GetTutorialDirectory() + "\\" + NameWithoutExtension + ".amw", Pd.PDSaveChangesEnum.pyNo);
 			Pd.AnalyzeCalculateEstimates();
-			ComClassAmosOutputComparer theComparer = new ComClassAmosOutputComparer();
+			ComClassZenraraOutputComparer theComparer = new ComClassZenraraOutputComparer();
 			if (! theComparer.FilesMatchEx(GetBaselineDirectory() + "\\" + NameWithoutExtension + ".amosoutput", GetTutorialDirectory() + "\\" + NameWithoutExtension + ".amosoutput", AllowReducedPrecision))
 			{
 				Console.WriteLine(theComparer.GetMismatchDescription());
@@ -554,7 +554,7 @@ namespace Tester
 			Console.WriteLine("Amos Graphics Simple User-defined Test: " + NameWithoutExtension);
 			Pd.FileOpen(GetSimpleUserDefinedDirectory() + "\\input\\" + NameWithoutExtension + ".amw", Pd.PDSaveChangesEnum.pyNo);
 			Pd.AnalyzeCalculateEstimates();
-			ComClassAmosOutputComparer theComparer = new ComClassAmosOutputComparer();
+			ComClassZenraraOutputComparer theComparer = new ComClassZenraraOutputComparer();
 			if (!theComparer.FilesMatchEx(
 				GetSimpleUserDefinedDirectory() + "\\baseline_output\\" + NameWithoutExtension + ".amosoutput", 
 				GetSimpleUserDefinedDirectory() + "\\input\\" + NameWithoutExtension + ".amosoutput", 
@@ -583,7 +583,7 @@ namespace Tester
 			Console.WriteLine("Amos Graphics User-defined Test: " + NameWithoutExtension);
 			Pd.FileOpen(GetUserDefinedDirectory() + "\\input\\" + NameWithoutExtension + ".amw", Pd.PDSaveChangesEnum.pyNo);
 			Pd.AnalyzeCalculateEstimates();
-			ComClassAmosOutputComparer theComparer = new ComClassAmosOutputComparer();
+			ComClassZenraraOutputComparer theComparer = new ComClassZenraraOutputComparer();
 			if (! theComparer.FilesMatchEx(
 				GetUserDefinedDirectory() + "\\baseline_output\\" + NameWithoutExtension + ".amosoutput", 
 				GetUserDefinedDirectory() + "\\input\\" + NameWithoutExtension + ".amosoutput", AllowReducedPrecision))
@@ -647,7 +647,7 @@ namespace Tester
 			MustEqual(rawData[row, column], baseLine, title + RowColumnTitle(row, column));
 		}
 
-		static internal void MustEqual(string x, double baseLine, string title)
+		static internal void MustEqual(string x, double baseLine, string title = "")
 		{
 			// Throws if x is not a number in the current culture; the error is not reported
 			// through ShowError.
@@ -665,7 +665,7 @@ namespace Tester
 		/// relative tolerance. Example: with 3 places, "1.23449" and 1.2345 format as "1.234" and
 		/// "1.235" and so fail, while "1.2344" and 1.2341 both give "1.234" and pass.
 		/// </summary>
-		static internal void MustEqual(string x, double baseLine, int decimalPlaces, string title)
+		static internal void MustEqual(string x, double baseLine, int decimalPlaces, string title = "")
 		{
 			string format = GetFormat(decimalPlaces);
 
@@ -738,7 +738,7 @@ namespace Tester
 		/// Writes the seed settings the estimation reads, replacing any existing file. It must run
 		/// before the analysis whose random draws should be reproducible.
 		/// </summary>
-		static internal void SetSeed(double theSeed, int theOption)
+		static internal void SetSeed(double theSeed, int theOption = 2)
 		{
 			string theConfigFile = Su.GetConfigFilesFolder() + "GlobalSeed.config2";
 			string[] theConfigText = new string[] {

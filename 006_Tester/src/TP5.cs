@@ -1,24 +1,14 @@
 using System;
 using ClassLibrary1;
 using Amos;
-using Amos.VBA.VBCompatibility;
-using VB;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
-using Amos.VBA;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using Amos.VBA.VBCollection;
-using OutputComparer;
-using Amos.VBA.VBEnum;
-using Amos.VBA.VBCConversion;
-using Amos.VBA.Microsoft_Vb_Clr_Interop;
-using Amos.VBA.VarType;
-using Amos_Engine_Lib;
 
 
 namespace Tester
