@@ -12,7 +12,7 @@ mkdir -p "$scratch/program/tutorial" "$scratch/versions\\status"
 export COMPUTERNAME=TESTER ZENRARA_VERSION=0
 export ZenraraProgram="$scratch/program" amosprogram="$scratch/program"
 export amosexamples="$scratch/program/examples/English" amostutorial="$scratch/program/tutorial/English"
-export ZenraraVersionsCurrent="$scratch/versions"
+export ZenraraVersionsCurrent="$scratch/versions" XDG_CONFIG_HOME="$scratch/config"
 cd "$scratch"
 # The testers' Windows paths, each a plain name relative to this folder on Linux, as the code writes them.
 mkdir -p 'c:\writeable' 'c:\writeable\Examples/English' \
@@ -22,5 +22,5 @@ mkdir -p 'c:\writeable' 'c:\writeable\Examples/English' \
 	C:/subversionscratch/a/amosutilities/testing2 C:/subversionscratch/a/shared/test/baseline_output \
 	c:/testing2/TestOutput
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/nunit.consolerunner/3.16.3/tools/nunit3-console.exe"
-where="class =~ /^Tester\.(TestChiSquare|TestCProbability|TestZenraraRandom|TestBatchMeans|TestSu|TestPaths|TestZenraraEngine)$/"
+where="class =~ /^Tester\.(TestChiSquare|TestCProbability|TestZenraraRandom|TestBatchMeans|TestSu|TestPaths|TestZenraraEngine|TestEditorForGeneralUse|TestProcessEnvironment|TestOutputComparer|TestModelVariableDictionary)$/"
 xvfb-run -a mono "$runner" "$root/005_Tester/bin/Release/net48/Tester.dll" --where "$where" --noresult --inprocess

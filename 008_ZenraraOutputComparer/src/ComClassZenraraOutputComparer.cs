@@ -7,9 +7,9 @@ namespace PZenraraOutputComparer
 {
 	/// <summary>
 	/// Compares a baseline output file with a new one, line by line. The text between numbers must
-	/// be the same; the numbers must be written the same, or, with reduced precision allowed, may
-	/// differ by one unit in their last decimal place. Example: "0.123" and "0.124" match only
-	/// with reduced precision.
+	/// be the same; the numbers must be written the same, or, with reduced precision allowed, numbers
+	/// with a decimal point may differ by one unit in their last decimal place. Example: "0.123" and
+	/// "0.124" match only with reduced precision; "2" and "3" never match.
 	/// </summary>
 	public class ComClassZenraraOutputComparer
 	{
@@ -73,7 +73,8 @@ namespace PZenraraOutputComparer
 			{
 				double x = double.Parse(e[i].Value, CultureInfo.InvariantCulture);
 				double y = double.Parse(a[i].Value, CultureInfo.InvariantCulture);
-				double unit = Math.Pow(10, -Math.Max(Decimals(e[i].Value), Decimals(a[i].Value)));
+				double unit = e[i].Value.Contains(".") && a[i].Value.Contains(".")
+					? Math.Pow(10, -Math.Max(Decimals(e[i].Value), Decimals(a[i].Value))) : 0;
 				if (Math.Abs(x - y) > unit * 1.000001)
 				{
 					return false;
