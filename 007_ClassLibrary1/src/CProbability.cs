@@ -14,35 +14,56 @@ namespace ClassLibrary1
 		}
 
 		/// <summary>
-		/// A gamma deviate with the given shape and scale: an exponential deviate for shape 1,
-		/// Marsaglia and Tsang's method above 1, and below 1 a deviate of shape + 1 times U^(1/shape).
+		/// A gamma deviate with the given shape and scale: -ln U for shape 1, Ahrens and Dieter's
+		/// algorithm GS below 1, and Cheng's algorithm GB above 1, which takes its second uniform as
+		/// 1 - U.
 		/// </summary>
 		public static double GammaDeviate(double shape, double scale, CZenraraRanGen random)
 		{
 			if (shape == 1)
 			{
-				return -scale * Math.Log(NonZeroUniform(random));
+				return -scale * Math.Log(random.NextUniform());
 			}
 			if (shape < 1)
 			{
-				return GammaDeviate(shape + 1, scale, random) * Math.Pow(NonZeroUniform(random), 1 / shape);
+				double b = (Math.E + shape) / Math.E;
+				while (true)
+				{
+					double p = b * random.NextUniform();
+					if (p <= 1)
+					{
+						double x = Math.Pow(p, 1 / shape);
+						if (random.NextUniform() <= Math.Exp(-x))
+						{
+							return scale * x;
+						}
+					}
+					else
+					{
+						double x = -Math.Log((b - p) / shape);
+						if (random.NextUniform() <= Math.Pow(x, shape - 1))
+						{
+							return scale * x;
+						}
+					}
+				}
 			}
-			double d = shape - 1.0 / 3;
-			double c = 1 / Math.Sqrt(9 * d);
+			double a = 1 / Math.Sqrt(2 * shape - 1);
+			double bb = shape - Math.Log(4);
+			double q = shape + 1 / a;
+			const double theta = 4.5;
+			double d = 1 + Math.Log(theta);
 			while (true)
 			{
-				double x;
-				double v;
-				do
+				double u1 = random.NextUniform();
+				double u2 = 1 - random.NextUniform();
+				double v = a * Math.Log(u1 / (1 - u1));
+				double y = shape * Math.Exp(v);
+				double z = u1 * u1 * u2;
+				double w = bb + q * v - y;
+				if (w + d - theta * z >= 0 || w >= Math.Log(z))
 				{
-					x = NormalDeviate(random);
-					v = 1 + c * x;
-				} while (v <= 0);
-				v = v * v * v;
-				double u = NonZeroUniform(random);
-				if (u < 1 - 0.0331 * x * x * x * x || Math.Log(u) < 0.5 * x * x + d * (1 - v + Math.Log(v)))
-				{
-					return scale * d * v;
+					return scale * y;
 				}
 			}
 		}
@@ -77,33 +98,6 @@ namespace ClassLibrary1
 			{
 				z[i] /= sum;
 			}
-		}
-
-		/// <summary>
-		/// A standard normal deviate by the polar method.
-		/// </summary>
-		private static double NormalDeviate(CZenraraRanGen random)
-		{
-			double v1;
-			double v2;
-			double s;
-			do
-			{
-				v1 = 2 * random.NextUniform() - 1;
-				v2 = 2 * random.NextUniform() - 1;
-				s = v1 * v1 + v2 * v2;
-			} while (s >= 1 || s == 0);
-			return v1 * Math.Sqrt(-2 * Math.Log(s) / s);
-		}
-
-		private static double NonZeroUniform(CZenraraRanGen random)
-		{
-			double u;
-			do
-			{
-				u = random.NextUniform();
-			} while (u == 0);
-			return u;
 		}
 	}
 }
