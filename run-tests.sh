@@ -22,8 +22,7 @@ mkdir -p 'c:\writeable' 'c:\writeable\Examples/English' \
 	C:/subversionscratch/a/amosutilities/testing2 C:/subversionscratch/a/shared/test/baseline_output \
 	c:/testing2/TestOutput
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/nunit.consolerunner/3.16.3/tools/nunit3-console.exe"
-# TestCProbability.DirichletDensity is left out: README says why.
-where="class =~ /^Tester\.(TestChiSquare|TestCProbability|TestZenraraRandom|TestBatchMeans|TestSu|TestPaths|TestZenraraEngine|TestEditorForGeneralUse|TestProcessEnvironment|TestOutputComparer|TestModelVariableDictionary)$/ and test != Tester.TestCProbability.DirichletDensity"
+where="class =~ /^Tester\.(TestChiSquare|TestCProbability|TestZenraraRandom|TestBatchMeans|TestSu|TestPaths|TestZenraraEngine|TestEditorForGeneralUse|TestProcessEnvironment|TestOutputComparer|TestModelVariableDictionary)$/"
 status=0
 xvfb-run -a mono "$runner" "$root/005_Tester/bin/Release/net48/Tester.dll" --where "$where" --noresult --inprocess \
 	> console.txt 2>&1 || status=$?
