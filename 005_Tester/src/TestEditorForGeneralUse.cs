@@ -17,11 +17,10 @@ namespace Tester
 			string path = Path.Combine(Path.GetTempPath(), "EditorTest.cs");
 			File.WriteAllText(path, program);
 			EditorForGeneralUse editor = new EditorForGeneralUse(path);
-			TextWriterTraceListener listener = new TextWriterTraceListener(new StringWriter());
+			EditorListener listener = new EditorListener(editor);
 			Trace.Listeners.Add(listener);
 			try
 			{
-				listener.Writer = new EditorWriter(editor);
 				editor.TheForm.Run();
 			}
 			finally
@@ -31,12 +30,12 @@ namespace Tester
 			return editor.TheForm.Controls.Find("Output", true)[0].Text;
 		}
 
-		private class EditorWriter : StringWriter
+		private class EditorListener : TraceListener
 		{
 			private readonly EditorForGeneralUse editor;
-			public EditorWriter(EditorForGeneralUse editor) { this.editor = editor; }
-			public override void Write(string value) { editor.TheForm.AppendToOutput(value); }
-			public override void WriteLine(string value) { editor.TheForm.AppendToOutput(value + "\r\n"); }
+			public EditorListener(EditorForGeneralUse editor) { this.editor = editor; }
+			public override void Write(string message) { editor.TheForm.AppendToOutput(message); }
+			public override void WriteLine(string message) { editor.TheForm.AppendToOutput(message + "\r\n"); }
 		}
 
 		[Test]
