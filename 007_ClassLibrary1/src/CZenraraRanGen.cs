@@ -8,7 +8,7 @@ namespace ZenraraRandom
 		private const int N = 624;
 		private const int M = 397;
 		private readonly uint[] mt = new uint[N];
-		private int mti = N + 1;
+		private int mti;
 
 		public CZenraraRanGen()
 		{
