@@ -624,7 +624,8 @@ namespace Tester
 			Crit1Text.Text = "0" + decimalSeparator + "0000001";
 			Crit2Text.Text = "0" + decimalSeparator + "00001";
 			
-			
+			try
+			{
             Module1.SetTestID("Ex23_Backward");
 
 			CPlugin thePlugin = new CPlugin();
@@ -739,13 +740,17 @@ namespace Tester
 			GridMustEqual(15, 15, 1.0);
 			GridMustEqual(15, 16, 1.0);
 			
-			// Clean up
+			}
+			finally
+			{
+			// Clean up, also when a check above throws
 			theMainForm.Close();
 			// Restore the criteria saved at the start so the tighter values apply only to this
 			// backward search.
 			Crit1Text.Text = BlankCrit1;
 			Crit2Text.Text = blankCrit2;
 			Module1.NewFile();
+			}
 			
 			return default(int);
 		}
