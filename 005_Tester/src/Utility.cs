@@ -145,6 +145,7 @@ internal class Utility
     /// Copies folders and all their subfolders and all their files.
     internal static void CopyTree(string SourcePath, string DestinationPath)
     {
+        Directory.CreateDirectory(DestinationPath);
         Parallel.ForEach(Directory.GetDirectories(SourcePath, "*.*",
             SearchOption.AllDirectories), (dirPath) =>
             {
@@ -193,6 +194,10 @@ internal class Utility
     {
         string frum;
         string too;
+        CopyToSubversionScratch_Sub("A/amosutilities/Tester1/AdditionalExamples");
+
+        CopyToSubversionScratch_Sub("A/amosutilities/Tester1/AdditionalExamples2");
+
         if (IsRunningOnDevelopmentMachine())
         {
             frum = @"C:/A/amosutilities/Tester1/AdditionalExamples2/R";
@@ -202,10 +207,6 @@ internal class Utility
                 Microsoft.VisualBasic.FileIO.FileSystem.CopyDirectory(frum, too);
             }
         }
-
-        CopyToSubversionScratch_Sub("A/amosutilities/Tester1/AdditionalExamples");
-
-        CopyToSubversionScratch_Sub("A/amosutilities/Tester1/AdditionalExamples2");
 
         CopyToSubversionScratch_Sub("a/amosutilities/testing2");
 

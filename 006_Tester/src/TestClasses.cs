@@ -147,6 +147,7 @@ class Utility
     /// </summary>
     internal static void CopyTree(string SourcePath, string DestinationPath)
     {
+        Directory.CreateDirectory(DestinationPath);
         System.Threading.Tasks.Parallel.ForEach
         (Directory.GetDirectories(SourcePath, "*.*", SearchOption.AllDirectories), dirPath =>
          {
@@ -191,6 +192,8 @@ class Utility
     /// </summary>
     internal static void CopyToSubversionScratch()
     {
+        CopyToSubversionScratch_Sub("A/amosutilities/Tester1/AdditionalExamples");
+        CopyToSubversionScratch_Sub("A/amosutilities/Tester1/AdditionalExamples2");
         if(IsRunningOnDevelopmentMachine())
         {
             string x = "C:/A/amosutilities/Tester1/AdditionalExamples2/R";
@@ -201,8 +204,6 @@ class Utility
             }
             
         }
-        CopyToSubversionScratch_Sub("A/amosutilities/Tester1/AdditionalExamples");
-        CopyToSubversionScratch_Sub("A/amosutilities/Tester1/AdditionalExamples2");
         CopyToSubversionScratch_Sub("a/amosutilities/testing2");
         CopyToSubversionScratch_Sub("a/shared/test/baseline_output");
     }
