@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
-# Builds everything, lays out the scratch folder that 005's MySetUpClass and Utility expect, and
-# runs the 005 fixtures and TestUtility in 005 and 006, which can run here under Mono and
-# Xvfb. Exits non-zero when a test fails.
+# Builds everything, lays out the scratch folder that Tester's MySetUpClass and Utility expect, and
+# runs the Tester fixtures and TestUtility in Tester and TesterPlugin, which can run here under
+# Mono and Xvfb. Exits non-zero when a test fails.
 set -euo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
 dotnet build "$root/Zenrara.slnx" -c Release -nologo -v q
@@ -25,8 +25,8 @@ mkdir -p 'c:\writeable' 'c:\writeable\Examples/English' \
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/nunit.consolerunner/3.16.3/tools/nunit3-console.exe"
 where="class =~ /^Tester\.(TestChiSquare|TestCProbability|TestZenraraRandom|TestBatchMeans|TestSu|TestPaths|TestZenraraEngine|TestEditorForGeneralUse|TestProcessEnvironment|TestOutputComparer|TestModelVariableDictionary)$/ or class == TestUtility"
 status=0
-xvfb-run -a mono "$runner" "$root/005_Tester/bin/Release/net48/Tester.dll" \
-	"$root/006_Tester/bin/Release/net48/TesterPlugin.dll" --where "$where" --noresult --inprocess \
+xvfb-run -a mono "$runner" "$root/Tester/bin/Release/net48/Tester.dll" \
+	"$root/TesterPlugin/bin/Release/net48/TesterPlugin.dll" --where "$where" --noresult --inprocess \
 	> console.txt 2>&1 || status=$?
 cat console.txt
 sed -n 's/^ *Test Count: [0-9]*, Passed: \([0-9]*\), Failed: \([0-9]*\).*/\1 passed, \2 failed/p' console.txt

@@ -1,6 +1,6 @@
-// STAND-IN for the path-diagram host program that 006's plug-in tests drive; not rebuilt here.
-// It holds only the types and members that 006 calls, so that 006 builds and starts: the calls do
-// nothing, the forms are empty, and queries come back empty.
+// STAND-IN for the path-diagram host program that TesterPlugin's tests drive; not rebuilt here.
+// It holds only the types and members that TesterPlugin calls, so that it builds and starts: the
+// calls do nothing, the forms are empty, and queries come back empty.
 using System.Windows.Forms;
 using ZenraraEngineLib;
 

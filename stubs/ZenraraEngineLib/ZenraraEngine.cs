@@ -1,5 +1,5 @@
 // STAND-IN for the statistics engine (ZenraraEngineLib), which is not rebuilt here.
-// It takes every call that 005 makes and estimates nothing: a fit reports failure (non-zero),
+// It takes every call that Tester makes and estimates nothing: a fit reports failure (non-zero),
 // estimates are NaN, and name and count queries come back empty.
 using System;
 

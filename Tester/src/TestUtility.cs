@@ -3,14 +3,15 @@ using System.IO;
 using NUnit.Framework;
 
 /// <summary>
-/// The copies that MySetUpClass makes, through 005's Utility and, since 006 compiles this file
-/// too, through 006's. It stands outside namespace Tester, so neither MySetUpClass runs for it.
+/// The copies that MySetUpClass makes, through Tester's Utility and, since TesterPlugin compiles
+/// this file too, through TesterPlugin's. It stands outside namespace Tester, so neither
+/// MySetUpClass runs for it.
 /// Each test works in a new empty working folder, because the copies' paths are relative to it.
 /// </summary>
 [TestFixture]
 public class TestUtility
 {
-	// The variables by which 005's and 006's Utility tell a development machine.
+	// The variables by which Tester's and TesterPlugin's Utility tell a development machine.
 	private static readonly string[] Names = { "ZenraraProgram", "AmosProgram" };
 	private string savedFolder;
 	private string[] savedPrograms;
