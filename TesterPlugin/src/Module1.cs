@@ -85,7 +85,7 @@ namespace Tester
 			// to the default case.
 			if (ConversionHelper.CommandLineArgs.Count == 1)
 			{
-				theFlag = (string)ConversionHelper.CommandLineArgs[0];
+				theFlag = ConversionHelper.CommandLineArgs[0];
 			}
 			else
 			{
@@ -619,7 +619,7 @@ namespace Tester
 		{
 			// The integer baseline is widened to double so the cell text is parsed and compared
 			// with the relative tolerance of SelfTestEqual, not as exact text.
-			MustEqual(rawData[row, column], (double)baseLine, title + RowColumnTitle(row, column));
+			MustEqual(rawData[row, column], baseLine, title + RowColumnTitle(row, column));
 		}
 
 		/// <summary>
@@ -698,8 +698,7 @@ namespace Tester
 		static internal void SetTestID(string newTestID)
 		{
 			gTestID = newTestID;
-			string message;
-			message = "Starting test with testID = " + gTestID;
+			string message = "Starting test with testID = " + gTestID;
 			Console.WriteLine(message);
 			System.Diagnostics.Trace.WriteLine("<-------------------- " + message + " -------------------->");
 		}

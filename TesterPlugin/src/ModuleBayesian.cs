@@ -60,7 +60,6 @@ namespace Tester
 
             var engine = new Amos.NSBayes.CAmosBayes();
             {
-                var withBlock = engine;
                 {
                     string xml = "";
 
@@ -72,13 +71,13 @@ namespace Tester
                     try
                     {
                         Amos.Pd.GetXML(ref xml);
-                        withBlock.Init(xml);
-                        theMainForm = withBlock.GetFormMain();
+                        engine.Init(xml);
+                        theMainForm = engine.GetFormMain();
                         const int burnInSize = 6000;
                         // The return value must be handed to UnInit after the checks. The form
                         // must stay open until then, because every grid and fit-summary read goes
                         // through it.
-                        bool runningIsContinued = withBlock.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
+                        bool runningIsContinued = engine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
                         // The fit-summary window exists only after this toolbar action, so
                         // theFrmFitSummary must not be read before it.
                         ToolBarClick("FitMeasures");
@@ -87,9 +86,9 @@ namespace Tester
 
                         // UnInit is inside the try block, so it is skipped when a check aborts the
                         // run. Only the engine disposal in finally always happens.
-                        withBlock.UnInit(runningIsContinued);
+                        engine.UnInit(runningIsContinued);
                     }
-                    finally { Amos.Pd.EnableUserInteraction(true, false); if ((engine.GetAmosEngine() != null)) engine.GetAmosEngine().Dispose(); }
+                    finally { Amos.Pd.EnableUserInteraction(true, false); if (engine.GetAmosEngine() != null) engine.GetAmosEngine().Dispose(); }
                 }
             }
             return 0;
@@ -103,7 +102,6 @@ namespace Tester
 
             var engine = new Amos.NSBayes.CAmosBayes();
             {
-                var withBlock = engine;
                 {
                     string xml = "";
 
@@ -112,10 +110,10 @@ namespace Tester
                     try
                     {
                         Amos.Pd.GetXML(ref xml);
-                        withBlock.Init(xml);
-                        theMainForm = withBlock.GetFormMain();
+                        engine.Init(xml);
+                        theMainForm = engine.GetFormMain();
                         const int burnInSize = 6000;
-                        bool runningIsContinued = withBlock.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
+                        bool runningIsContinued = engine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
                         // Data table is understood to be on Page 1 of FrmMain
                         AreEqual(4, columns.Mean, -0.289977714490708d);
 
@@ -151,9 +149,9 @@ namespace Tester
 
                         theMainForm.theFrmFitSummary.TestCloseButton();
 
-                        withBlock.UnInit(runningIsContinued);
+                        engine.UnInit(runningIsContinued);
                     }
-                    finally { Amos.Pd.EnableUserInteraction(true, false); if ((engine.GetAmosEngine() != null)) engine.GetAmosEngine().Dispose(); }
+                    finally { Amos.Pd.EnableUserInteraction(true, false); if (engine.GetAmosEngine() != null) engine.GetAmosEngine().Dispose(); }
                 }
             }
             return 0;
@@ -170,7 +168,6 @@ namespace Tester
 
             var engine = new Amos.NSBayes.CAmosBayes();
             {
-                var BayesEngine = engine;
                 {
                     string xml = "";
 
@@ -179,12 +176,12 @@ namespace Tester
                     try
                     {
                         Amos.Pd.GetXML(ref xml);
-                        BayesEngine.Init(xml);
-                        theMainForm = BayesEngine.GetFormMain();
+                        engine.Init(xml);
+                        theMainForm = engine.GetFormMain();
                         // This model needs a longer burn-in than the others. The expected values
                         // were produced with 22500, so it must not be shortened to match the rest.
                         const int burnInSize = 22500;
-                        bool runningIsContinued = BayesEngine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
+                        bool runningIsContinued = engine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
                         // The fit measures are checked before the parameter grid here. The
                         // fit-summary window is closed before the main form's grid is read again.
                         ToolBarClick("FitMeasures");
@@ -211,11 +208,11 @@ namespace Tester
                         AreEqual(4, columns.Max, 74.077255249023d);
                         AreEqual(14, columns.Mean, 158.773428068034d);
 
-                        BayesEngine.UnInit(runningIsContinued);
+                        engine.UnInit(runningIsContinued);
                         Console.WriteLine("TESTED " + gTestID);
                     }
 
-                    finally { Amos.Pd.EnableUserInteraction(true, false); if ((BayesEngine.GetAmosEngine() != null)) BayesEngine.GetAmosEngine().Dispose(); }
+                    finally { Amos.Pd.EnableUserInteraction(true, false); if (engine.GetAmosEngine() != null) engine.GetAmosEngine().Dispose(); }
                 }
             }
             return 0;
@@ -229,7 +226,6 @@ namespace Tester
 
             var engine = new Amos.NSBayes.CAmosBayes();
             {
-                var BayesEngine = engine;
                 {
                     string xml = "";
 
@@ -238,10 +234,10 @@ namespace Tester
                     try
                     {
                         Amos.Pd.GetXML(ref xml);
-                        BayesEngine.Init(xml);
-                        theMainForm = BayesEngine.GetFormMain();
+                        engine.Init(xml);
+                        theMainForm = engine.GetFormMain();
                         const int burnInSize = 5000;
-                        bool runningIsContinued = BayesEngine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
+                        bool runningIsContinued = engine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
 
                         // Data table is understood to be on Page 1 of FrmMain
                         AreEqual(4, columns.Mean, 1.46167831366062d);
@@ -283,10 +279,10 @@ namespace Tester
 
                         AreEqual(18, columns.SE, 0.00129786488928847d);
 
-                        BayesEngine.UnInit(runningIsContinued);
+                        engine.UnInit(runningIsContinued);
                     }
 
-                    finally { Amos.Pd.EnableUserInteraction(true, false); if ((BayesEngine.GetAmosEngine() != null)) BayesEngine.GetAmosEngine().Dispose(); }
+                    finally { Amos.Pd.EnableUserInteraction(true, false); if (engine.GetAmosEngine() != null) engine.GetAmosEngine().Dispose(); }
                 }
             }
             return 0;
@@ -300,7 +296,6 @@ namespace Tester
 
             var engine = new Amos.NSBayes.CAmosBayes();
             {
-                var BayesEngine = engine;
                 {
                     string xml = "";
 
@@ -309,10 +304,10 @@ namespace Tester
                     try
                     {
                         Amos.Pd.GetXML(ref xml);
-                        BayesEngine.Init(xml);
-                        theMainForm = BayesEngine.GetFormMain();
+                        engine.Init(xml);
+                        theMainForm = engine.GetFormMain();
                         const int burnInSize = 2000;
-                        bool runningIsContinued = BayesEngine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
+                        bool runningIsContinued = engine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
 
                         // Data table is understood to be on Page 1 of FrmMain
                         AreEqual(4, columns.Mean, 1.46079303866625d);
@@ -356,10 +351,10 @@ namespace Tester
 
                         AreEqual(14, columns.SE, 0.0011226212765716d);
 
-                        BayesEngine.UnInit(runningIsContinued);
+                        engine.UnInit(runningIsContinued);
                     }
 
-                    finally { Amos.Pd.EnableUserInteraction(true, false); if ((BayesEngine.GetAmosEngine() != null)) BayesEngine.GetAmosEngine().Dispose(); }
+                    finally { Amos.Pd.EnableUserInteraction(true, false); if (engine.GetAmosEngine() != null) engine.GetAmosEngine().Dispose(); }
                 }
             }
             return 0;
@@ -373,7 +368,6 @@ namespace Tester
 
             var engine = new Amos.NSBayes.CAmosBayes();
             {
-                var BayesEngine = engine;
                 {
                     string xml = "";
 
@@ -382,11 +376,11 @@ namespace Tester
                     try
                     {
                         Amos.Pd.GetXML(ref xml);
-                        BayesEngine.Init(xml);
-                        theMainForm = BayesEngine.GetFormMain();
+                        engine.Init(xml);
+                        theMainForm = engine.GetFormMain();
 
                         const int burnInSize = 2000;
-                        bool runningIsContinued = BayesEngine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
+                        bool runningIsContinued = engine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
 
                         // Data table is understood to be on Page 1 of FrmMain
                         AreEqual(4, columns.Mean, 4.34478454327583);
@@ -429,10 +423,10 @@ namespace Tester
 
                         AreEqual(9, columns.SE, 0.000851568801888763);
 
-                        BayesEngine.UnInit(runningIsContinued);
+                        engine.UnInit(runningIsContinued);
                     }
 
-                    finally { Amos.Pd.EnableUserInteraction(true, false); if ((BayesEngine.GetAmosEngine() != null)) BayesEngine.GetAmosEngine().Dispose(); }
+                    finally { Amos.Pd.EnableUserInteraction(true, false); if (engine.GetAmosEngine() != null) engine.GetAmosEngine().Dispose(); }
                 }
             }
             return 0;
@@ -446,7 +440,6 @@ namespace Tester
 
             var engine = new Amos.NSBayes.CAmosBayes();
             {
-                var BayesEngine = engine;
                 {
                     string xml = "";
 
@@ -455,12 +448,12 @@ namespace Tester
                     try
                     {
                         Amos.Pd.GetXML(ref xml);
-                        BayesEngine.Init(xml);
-                        theMainForm = BayesEngine.GetFormMain();
+                        engine.Init(xml);
+                        theMainForm = engine.GetFormMain();
 
                         const int burnInSize = 2000;
 
-                        bool runningIsContinued = BayesEngine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
+                        bool runningIsContinued = engine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
 
                         // Data table is understood to be on Page 1 of FrmMain
                         AreEqual(4, columns.Mean, 4.30721050858498);
@@ -503,10 +496,10 @@ namespace Tester
 
                         AreEqual(9, columns.SE, 0.000856543781045177);
 
-                        BayesEngine.UnInit(runningIsContinued);
+                        engine.UnInit(runningIsContinued);
                     }
 
-                    finally { Amos.Pd.EnableUserInteraction(true, false); if ((BayesEngine.GetAmosEngine() != null)) BayesEngine.GetAmosEngine().Dispose(); }
+                    finally { Amos.Pd.EnableUserInteraction(true, false); if (engine.GetAmosEngine() != null) engine.GetAmosEngine().Dispose(); }
                 }
             }
             return 0;
@@ -520,7 +513,6 @@ namespace Tester
 
             var engine = new Amos.NSBayes.CAmosBayes();
             {
-                var BayesEngine = engine;
                 {
                     string xml = "";
 
@@ -529,11 +521,11 @@ namespace Tester
                     try
                     {
                         Amos.Pd.GetXML(ref xml);
-                        BayesEngine.Init(xml);
-                        theMainForm = BayesEngine.GetFormMain();
+                        engine.Init(xml);
+                        theMainForm = engine.GetFormMain();
 
                         const int burnInSize = 2000;
-                        bool runningIsContinued = BayesEngine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
+                        bool runningIsContinued = engine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
 
                         // Data table is understood to be on Page 1 of FrmMain
                         AreEqual(4, columns.Mean, 4.26562299013138);
@@ -576,10 +568,10 @@ namespace Tester
 
                         AreEqual(9, columns.SE, 0.000252458965827224);
 
-                        BayesEngine.UnInit(runningIsContinued);
+                        engine.UnInit(runningIsContinued);
                     }
 
-                    finally { Amos.Pd.EnableUserInteraction(true, false); if ((BayesEngine.GetAmosEngine() != null)) BayesEngine.GetAmosEngine().Dispose(); }
+                    finally { Amos.Pd.EnableUserInteraction(true, false); if (engine.GetAmosEngine() != null) engine.GetAmosEngine().Dispose(); }
                 }
             }
             return 0;
@@ -593,7 +585,6 @@ namespace Tester
 
             var engine = new Amos.NSBayes.CAmosBayes();
             {
-                var BayesEngine = engine;
                 {
                     string xml = "";
 
@@ -602,12 +593,12 @@ namespace Tester
                     try
                     {
                         Amos.Pd.GetXML(ref xml);
-                        BayesEngine.Init(xml);
-                        theMainForm = BayesEngine.GetFormMain();
+                        engine.Init(xml);
+                        theMainForm = engine.GetFormMain();
 
                         const int burnInSize = 2000;
 
-                        bool runningIsContinued = BayesEngine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
+                        bool runningIsContinued = engine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: false);
 
                         // Data table is understood to be on Page 1 of FrmMain
                         AreEqual(4, columns.Mean, 2.08231154865026);
@@ -656,10 +647,10 @@ namespace Tester
                         AreEqual(21, columns.Skewness, -0.129028565756851);
                         AreEqual(21, columns.Kurtosis, 0.00892726697559532);
 
-                        BayesEngine.UnInit(runningIsContinued);
+                        engine.UnInit(runningIsContinued);
                     }
 
-                    finally { Amos.Pd.EnableUserInteraction(true, false); if ((BayesEngine.GetAmosEngine() != null)) BayesEngine.GetAmosEngine().Dispose(); }
+                    finally { Amos.Pd.EnableUserInteraction(true, false); if (engine.GetAmosEngine() != null) engine.GetAmosEngine().Dispose(); }
                 }
             }
             return 0;
@@ -673,7 +664,6 @@ namespace Tester
 
             var engine = new Amos.NSBayes.CAmosBayes();
             {
-                var BayesEngine = engine;
                 {
                     string xml = "";
 
@@ -682,39 +672,39 @@ namespace Tester
                     try
                     {
                         Amos.Pd.GetXML(ref xml);
-                        BayesEngine.Init(xml);
-                        theMainForm = BayesEngine.GetFormMain();
+                        engine.Init(xml);
+                        theMainForm = engine.GetFormMain();
 
                         const int burnInSize = 2000;
                         // Output is suppressed for this run, unlike the other checks, and the
                         // posterior predictive grid is read straight from the engine.
-                        bool runningIsContinued = BayesEngine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: true);
+                        bool runningIsContinued = engine.RunSampler0(burnInSize, noDialogs: false, suppressOutput: true);
 
                         // Row 0 of the predictive grid holds the column headers, so it is compared
                         // as strings. Data rows start at 1.
-                        GridMustEqual(BayesEngine.TestGetPosteriorPredictiveGridEntry(0, 1), 0, 1, "performance");
-                        GridMustEqual(BayesEngine.TestGetPosteriorPredictiveGridEntry(0, 2), 0, 2, "dosage");
-                        GridMustEqual(BayesEngine.TestGetPosteriorPredictiveGridEntry(0, 3), 0, 3, "P(Cluster1)");
-                        GridMustEqual(BayesEngine.TestGetPosteriorPredictiveGridEntry(0, 4), 0, 4, "P(Cluster2)");
+                        GridMustEqual(engine.TestGetPosteriorPredictiveGridEntry(0, 1), 0, 1, "performance");
+                        GridMustEqual(engine.TestGetPosteriorPredictiveGridEntry(0, 2), 0, 2, "dosage");
+                        GridMustEqual(engine.TestGetPosteriorPredictiveGridEntry(0, 3), 0, 3, "P(Cluster1)");
+                        GridMustEqual(engine.TestGetPosteriorPredictiveGridEntry(0, 4), 0, 4, "P(Cluster2)");
 
-                        GridMustEqual(BayesEngine.TestGetPosteriorPredictiveGridEntry(1, 1), 1, 1, 21.2031284997218);
-                        GridMustEqual(BayesEngine.TestGetPosteriorPredictiveGridEntry(1, 2), 1, 2, 6.66331007602931);
+                        GridMustEqual(engine.TestGetPosteriorPredictiveGridEntry(1, 1), 1, 1, 21.2031284997218);
+                        GridMustEqual(engine.TestGetPosteriorPredictiveGridEntry(1, 2), 1, 2, 6.66331007602931);
                         // Cluster probabilities are given to two decimals. Each data row's two
                         // probabilities add to 1, for example 0.91 and 0.09, or 0.35 and 0.65.
-                        GridMustEqual(BayesEngine.TestGetPosteriorPredictiveGridEntry(1, 3), 1, 3, 0.91d);
-                        GridMustEqual(BayesEngine.TestGetPosteriorPredictiveGridEntry(1, 4), 1, 4, 0.09d);
+                        GridMustEqual(engine.TestGetPosteriorPredictiveGridEntry(1, 3), 1, 3, 0.91d);
+                        GridMustEqual(engine.TestGetPosteriorPredictiveGridEntry(1, 4), 1, 4, 0.09d);
 
-                        GridMustEqual(BayesEngine.TestGetPosteriorPredictiveGridEntry(80, 1), 80, 1, 14.0663816180179);
-                        GridMustEqual(BayesEngine.TestGetPosteriorPredictiveGridEntry(80, 2), 80, 2, 3.37110476693955);
-                        GridMustEqual(BayesEngine.TestGetPosteriorPredictiveGridEntry(80, 3), 80, 3, 0.35D);
+                        GridMustEqual(engine.TestGetPosteriorPredictiveGridEntry(80, 1), 80, 1, 14.0663816180179);
+                        GridMustEqual(engine.TestGetPosteriorPredictiveGridEntry(80, 2), 80, 2, 3.37110476693955);
+                        GridMustEqual(engine.TestGetPosteriorPredictiveGridEntry(80, 3), 80, 3, 0.35D);
 
-                        GridMustEqual(BayesEngine.TestGetPosteriorPredictiveGridEntry(80, 4), 80, 4, 0.65);
-                        GridMustEqual(BayesEngine.TestGetPosteriorPredictiveGridEntry(400, 1), 400, 1, 14.4601617045413);
-                        GridMustEqual(BayesEngine.TestGetPosteriorPredictiveGridEntry(400, 2), 400, 2, 1.39569592892094);
+                        GridMustEqual(engine.TestGetPosteriorPredictiveGridEntry(80, 4), 80, 4, 0.65);
+                        GridMustEqual(engine.TestGetPosteriorPredictiveGridEntry(400, 1), 400, 1, 14.4601617045413);
+                        GridMustEqual(engine.TestGetPosteriorPredictiveGridEntry(400, 2), 400, 2, 1.39569592892094);
 
                         // A row can put all its weight on one cluster, giving 0.00 and 1.00.
-                        GridMustEqual(BayesEngine.TestGetPosteriorPredictiveGridEntry(400, 3), 400, 3, 0.00);
-                        GridMustEqual(BayesEngine.TestGetPosteriorPredictiveGridEntry(400, 4), 400, 4, 1.00);
+                        GridMustEqual(engine.TestGetPosteriorPredictiveGridEntry(400, 3), 400, 3, 0.00);
+                        GridMustEqual(engine.TestGetPosteriorPredictiveGridEntry(400, 4), 400, 4, 1.00);
 
                         ToolBarClick("FitMeasures");
                         // fitmeasurements and other output tabs
@@ -769,10 +759,10 @@ namespace Tester
                         AreEqual(16, columns.Kurtosis, -0.0790463668576527);
 
 
-                        BayesEngine.UnInit(runningIsContinued);
+                        engine.UnInit(runningIsContinued);
                     }
 
-                    finally { Amos.Pd.EnableUserInteraction(true, false); if ((BayesEngine.GetAmosEngine() != null)) BayesEngine.GetAmosEngine().Dispose(); }
+                    finally { Amos.Pd.EnableUserInteraction(true, false); if (engine.GetAmosEngine() != null) engine.GetAmosEngine().Dispose(); }
                 }
             }
             return 0;

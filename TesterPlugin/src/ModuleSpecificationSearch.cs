@@ -232,7 +232,7 @@ namespace Tester
 			
 			// Always returns 0. Failures are reported only by the exceptions thrown from the
 			// checks.
-			return default(int);
+			return 0;
 		}
 		
 		internal static int TestEx22b()
@@ -337,7 +337,7 @@ namespace Tester
 			
 			Console.WriteLine("TESTED " + Module1.gTestID);
 			
-			return default(int);
+			return 0;
 		}
 		
 		internal static int TestEx23()
@@ -459,7 +459,7 @@ namespace Tester
 			theMainForm.Close();
 			Module1.NewFile();
 			
-			return default(int);
+			return 0;
 		}
 		
 		internal static int TestEx23_Forward()
@@ -489,12 +489,11 @@ namespace Tester
 			
 			SetOptions(thePlugin);
 			// Run the numerical analysis
-			FrmOptions OPTIONS = null;
 			// The options form must already exist from SetOptions before the algorithm is chosen.
 			// The tab is selected first, and then the forward option is checked before the run.
-			OPTIONS = thePlugin.GetFormOptions();
-			OPTIONS.TabControl1.SelectedIndex = 1;
-			OPTIONS._OptionAlgorithm_forward.Checked = true;
+			FrmOptions options = thePlugin.GetFormOptions();
+			options.TabControl1.SelectedIndex = 1;
+			options._OptionAlgorithm_forward.Checked = true;
             ToolBarClick("toolRun");
 			
 			// 15 rows means the heading row, 13 forward steps and the saturated row.
@@ -582,7 +581,7 @@ namespace Tester
 			theMainForm.Close();
 			Module1.NewFile();
 			
-			return default(int);
+			return 0;
 		}
 		
 		/// <summary>
@@ -592,13 +591,7 @@ namespace Tester
 		/// </summary>
 		private static string GetDecimalSeparator()
 		{
-			int start;
-			int finish;
-			string number;
-			number = (1.5).ToString();
-			start = 1;
-			finish = 1;
-			return number.Substring(start, finish);
+			return (1.5).ToString().Substring(1, 1);
 		}
 		
 		internal static int TestEx23_Backward()
@@ -651,10 +644,9 @@ namespace Tester
 			
 			SetOptions(thePlugin);
 			// Run the numerical analysis
-			FrmOptions OPTIONS = null;
-			OPTIONS = thePlugin.GetFormOptions();
-			OPTIONS.TabControl1.SelectedIndex = 1;
-			OPTIONS._OptionAlgorithm_backward.Checked = true;
+			FrmOptions options = thePlugin.GetFormOptions();
+			options.TabControl1.SelectedIndex = 1;
+			options._OptionAlgorithm_backward.Checked = true;
             ToolBarClick("toolRun");
 			
 			Tester.Module1.MustEqual(theMainForm.TestGetGridNumberOfRows(), 15, "Number of rows");
@@ -752,7 +744,7 @@ namespace Tester
 			Module1.NewFile();
 			}
 			
-			return default(int);
+			return 0;
 		}
 		
 		internal static int TestEx23_Stepwise()
@@ -788,10 +780,9 @@ namespace Tester
 			SetOptions(thePlugin);
 			
 			// Run the numerical analysis
-			FrmOptions OPTIONS = null;
-			OPTIONS = thePlugin.GetFormOptions();
-			OPTIONS.TabControl1.SelectedIndex = 1;
-			OPTIONS._OptionAlgorithm_stepwise.Checked = true;
+			FrmOptions options = thePlugin.GetFormOptions();
+			options.TabControl1.SelectedIndex = 1;
+			options._OptionAlgorithm_stepwise.Checked = true;
             ToolBarClick("toolRun");
 			
 			Tester.Module1.MustEqual(theMainForm.TestGetGridNumberOfRows(), 15, "Number of rows");
@@ -878,7 +869,7 @@ namespace Tester
 			theMainForm.Close();
 			Module1.NewFile();
 			
-			return default(int);
+			return 0;
 		}
 		
 		/// <summary>
@@ -888,12 +879,11 @@ namespace Tester
 		private static void SetOptions(CPlugin thePlugin)
 		{
             ToolBarClick("toolOptions");
-			FrmOptions OPTIONS = null;
-			OPTIONS = thePlugin.GetFormOptions();
+			FrmOptions options = thePlugin.GetFormOptions();
 			
-			OPTIONS.cmdReset.PerformClick();
-			OPTIONS.List1.SetItemChecked(6, true);
-			OPTIONS.List1.SetItemChecked(12, true);
+			options.cmdReset.PerformClick();
+			options.List1.SetItemChecked(6, true);
+			options.List1.SetItemChecked(12, true);
 			
 		}
 		
@@ -903,8 +893,7 @@ namespace Tester
 			// lower, so row 2 here is data row 1 of the grid. The checked subtraction throws only
 			// for int.MinValue.
 			i = checked(i - 1);
-			string currentString;
-			currentString = theMainForm.TestGetGridEntry(i, j);
+			string currentString = theMainForm.TestGetGridEntry(i, j);
 			bool ok = currentString == targetValue;
 			
 			// Japanese headings are tried only after the English text fails. They apply only to
@@ -955,8 +944,8 @@ namespace Tester
 			}
 			
 			// The grid text is parsed with the current culture, turned back into a string, and
-			// compared only to the given number of decimal places. The call at 392 uses this for a
-			// p value of about 1e-6, which is compared to 12 places.
+			// compared only to the given number of decimal places. TestEx23 uses this for a p value
+			// of about 1e-6, which is compared to 12 places.
 			Tester.Module1.MustEqual(currentValue.ToString(), targetValue, decimalPlaces, "");
 		}
 		

@@ -28,25 +28,25 @@ class Utility
 
         if(!ForceEnglish_beenHere)
         {
-            string p = Environment.GetEnvironmentVariable("AmosVersionsCurrent") + "\\status";
-            string f = p + "\\force-english.txt"; //name of file for forcing English
-            if (System.IO.Directory.Exists(p))
+            string folder = Environment.GetEnvironmentVariable("AmosVersionsCurrent") + "\\status";
+            string filename = folder + "\\force-english.txt"; //name of file for forcing English
+            if (System.IO.Directory.Exists(folder))
             {
-                ForceEnglish_result = File.Exists(f);
+                ForceEnglish_result = File.Exists(filename);
                 if(ForceEnglish_result)
                 {
-                    Console.Write("The file, " + f + ", exists");
+                    Console.Write("The file, " + filename + ", exists");
                 }
                 else
                 {
-                    Console.Write("The file, " + f + ", does not exist");
+                    Console.Write("The file, " + filename + ", does not exist");
                 }
             }
             else
             {
                 // When the status folder is missing, the result stays false and a message box is
                 // shown, which blocks until dismissed, so an unattended run can stall here.
-                string msg = "The directory, " + p + ", does not exist.";
+                string msg = "The directory, " + folder + ", does not exist.";
                 Console.WriteLine(msg);
                 MessageBox.Show(msg);
             }
@@ -69,9 +69,9 @@ class Utility
         string result = Path.Combine(folder, fileName);
 
         Su.MakeDirectory(folder);
-        string s = GetPaths.Examples();
+        string examples = GetPaths.Examples();
         if (!File.Exists(result))
-            File.Copy(Path.Combine(s, fileName), result);
+            File.Copy(Path.Combine(examples, fileName), result);
         return result;
     }
     public static string CreateFileInWriteable(string fileName)
@@ -97,8 +97,7 @@ class Utility
     }
     internal static string GetAmosProgramPath()
     {
-        string s = Environment.GetEnvironmentVariable("amosprogram");
-        return s;
+        return Environment.GetEnvironmentVariable("amosprogram");
     }
     internal static string ThisComputerName()
     {
@@ -177,8 +176,7 @@ class Utility
     }
     internal static string GetVersionFolderFullPath()
     {
-        string s = System.Environment.GetEnvironmentVariable("AmosVersionsCurrent");
-        return s;
+        return System.Environment.GetEnvironmentVariable("AmosVersionsCurrent");
     }
     internal static bool IsRunningOnDevelopmentMachine()
     {
@@ -196,11 +194,11 @@ class Utility
         CopyToSubversionScratch_Sub("A/amosutilities/Tester1/AdditionalExamples2");
         if(IsRunningOnDevelopmentMachine())
         {
-            string x = "C:/A/amosutilities/Tester1/AdditionalExamples2/R";
-            string y = "C:/subversionscratch/A/amosutilities/Tester1/AdditionalExamples2/R";
-            if(!Directory.Exists(y))
+            string source = "C:/A/amosutilities/Tester1/AdditionalExamples2/R";
+            string destination = "C:/subversionscratch/A/amosutilities/Tester1/AdditionalExamples2/R";
+            if(!Directory.Exists(destination))
             {
-                Microsoft.VisualBasic.FileIO.FileSystem.CopyDirectory(x, y);
+                Microsoft.VisualBasic.FileIO.FileSystem.CopyDirectory(source, destination);
             }
             
         }
@@ -220,8 +218,7 @@ class Utility
         }
         else
         {
-            string n = Environment.GetEnvironmentVariable("AMOS_VERSION");
-            source = "\\\\build" + n + "\\c\\" + subFolder;
+            source = "\\\\build" + Environment.GetEnvironmentVariable("AMOS_VERSION") + "\\c\\" + subFolder;
         }
         string destination = "C:/subversionscratch/" + subFolder;
         if(!Directory.Exists(destination))
@@ -286,29 +283,29 @@ namespace Tester
 
             Console.WriteLine("Is culture Japanese: " + MRegional.CurrentCultureIsJapanese().ToString());
 
-            string d_1 = System.IO.Path.Combine(Utility.get_writeable_directory(), "Examples", Utility.LanguageName());
-            Console.Write("Copying the English additional examples to " + d_1 + " ... ");
+            string additionalExamplesInWriteable = System.IO.Path.Combine(Utility.get_writeable_directory(), "Examples", Utility.LanguageName());
+            Console.Write("Copying the English additional examples to " + additionalExamplesInWriteable + " ... ");
 
             // The English examples are always copied first; for a non-English language the
             // language folder is then copied over the same destination, so its files replace
             // English files of the same name and English files without a translated counterpart
             // stay in place.
-            Utility.CopyTree("c:\\SubversionScratch\\A\\amosutilities\\Tester1\\AdditionalExamples\\english", d_1);
+            Utility.CopyTree("c:\\SubversionScratch\\A\\amosutilities\\Tester1\\AdditionalExamples\\english", additionalExamplesInWriteable);
             Console.WriteLine("Finished");
 
             if (Utility.LanguageName() != "English")
             {
                 Console.WriteLine("Copying the " + Utility.LanguageName() + " additional examples to the writeable folder");
-                Utility.CopyTree(System.IO.Path.Combine(@"c:\SubversionScratch\A\amosutilities\Tester1\AdditionalExamples", Utility.LanguageName()), d_1);
+                Utility.CopyTree(System.IO.Path.Combine(@"c:\SubversionScratch\A\amosutilities\Tester1\AdditionalExamples", Utility.LanguageName()), additionalExamplesInWriteable);
             }
 
             {
                 // Leftover .amosp files from earlier runs are deleted so that no test picks up
                 // state saved by a previous session.
-                string[] a = System.IO.Directory.GetFiles(@"c:\writeable", "*.amosp", System.IO.SearchOption.AllDirectories);
-                foreach (string s in a)
+                string[] amospPaths = System.IO.Directory.GetFiles(@"c:\writeable", "*.amosp", System.IO.SearchOption.AllDirectories);
+                foreach (string amospPath in amospPaths)
                 {
-                    System.IO.File.Delete(s);
+                    System.IO.File.Delete(amospPath);
                 }
             }
 
@@ -316,10 +313,10 @@ namespace Tester
 
             {
                 //Copy the Amos.TestEngine.dll to the runtime in order to make sure that the current version is tested.
-                string source_file = System.IO.Path.Combine(Utility.GetVersionFolderFullPath(), "TestUtilities", "Amos.TestEngine.dll");;
+                string source_file = System.IO.Path.Combine(Utility.GetVersionFolderFullPath(), "TestUtilities", "Amos.TestEngine.dll");
                 // The copy overwrites any existing engine DLL in the program folder; it fails if
                 // that file is locked by a running instance.
-                string dest_folder = Utility.GetAmosProgramPath();;
+                string dest_folder = Utility.GetAmosProgramPath();
                 string dest_file = System.IO.Path.Combine(dest_folder, System.IO.Path.GetFileName(source_file));
                 System.IO.File.Copy(source_file, dest_file, true);
             }
@@ -353,8 +350,7 @@ namespace Tester
         [OneTimeSetUp]
         public void OneTimeSetUp ()
         {
-            string[] x = { "" };
-            MainClass.Commence(x, false);
+            MainClass.Commence(new string[] { "" }, false);
         }
         /// <summary>
         /// Closes the application once, after all tests in the fixture have finished.
@@ -702,8 +698,7 @@ namespace Tester
         public void OneTimeSetUp()
         {
 
-            string[] x = { "" };
-            MainClass.Commence(x, false);
+            MainClass.Commence(new string[] { "" }, false);
         }
         [OneTimeTearDown]
         public void OneTimeTearDown()
