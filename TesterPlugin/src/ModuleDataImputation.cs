@@ -6,7 +6,6 @@ using System.Text;
 using Amos.NSImputation;
 using Amos;
 using Module1 = Tester.Module1;
-using System.Runtime.CompilerServices;
 
 namespace Tester;
 
@@ -23,16 +22,8 @@ static class ModuleDataImputation
     /// Each test replaces this field with the options form of the imputation session it has just
     /// started. Any value left from an earlier test is overwritten before use.
     /// </summary>
-    private static FrmDataImputationOptions _theOptionsForm;
+    private static FrmDataImputationOptions theOptionsForm;
     private const string STR_IMPUTENO = "Imputation_";
-    private static FrmDataImputationOptions theOptionsForm
-    {
-        get => _theOptionsForm;
-        // On a static property this locks on the type, so only one thread at a time can assign the
-        // form.
-        [MethodImpl(MethodImplOptions.Synchronized)]
-        set => _theOptionsForm = value;
-    }
 
 
     /// <summary>
@@ -874,9 +865,9 @@ static class ModuleDataImputation
 
         // Put the values in the output variable
         rawData = new string[nRows + 1, nColumns];
-        for (int i = 0, loopTo = nRows; i <= loopTo; i++)
+        for (int i = 0; i <= nRows; i++)
         {
-            for (int j = 0, loopTo1 = nColumns - 1; j <= loopTo1; j++)
+            for (int j = 0; j < nColumns; j++)
             {
                 rawData[i, j] = ((string[])body[i])[j];
             }
