@@ -12,9 +12,9 @@ namespace LibraryModelVariableDictionary {
         ~CModelVariableDictionary() {
         }
 
-        public void Add(string key, CModelVariable cust) {
+        public void Add(string key, CModelVariable variable) {
             // Throws if the key already exists or is null; use the indexer to replace.
-            Dictionary.Add(key, cust);
+            Dictionary.Add(key, variable);
         }
 
         public void Remove(string key) {

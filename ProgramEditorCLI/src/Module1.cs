@@ -42,7 +42,7 @@ namespace ProgramEditorCLI
             public override void WriteLine(string Message)
             {
                 // Messages traced before Main constructs the editor are dropped here.
-                if (theEditorForGeneralUse is object)
+                if (theEditorForGeneralUse != null)
                 {
                     theEditorForGeneralUse.TheForm.AppendToOutput(Message + "\r\n");
                 }

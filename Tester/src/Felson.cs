@@ -45,7 +45,7 @@ namespace Tester
             });
         }
         [Test]
-        public void Yyyy()
+        public void TwoGroupEstimatesAndNames()
         {
             // The estimates must be requested before SpecifyModel and FitModel run, or they are
             // not available afterwards.

@@ -41,7 +41,7 @@ namespace Tester
             this.sem.Path(nameRecall1, "error", 1.0);
         }
         [Test]
-        public void Yyyy()
+        public void ImpliedMomentsEqualSampleCovariances()
         {
             this.sem.Crit1(1E-06);
             this.sem.Crit2(1E-06);

@@ -93,51 +93,51 @@ namespace Tester
                 {700, 70, 7},
                 {0, 0, 0}
              };
-            double xlow = 0;
-            double xhigh = 0;
-            double n = 0;
+            double upper = 0;
+            double lower = 0;
+            double median = 0;
             // The 0.90 and 0.80 intervals both return the extreme values 10 and 90, so the
             // interval stops widening once it reaches the smallest and largest values.
-            ModBayesDLL.CredibleInterval(2, 2, 6, r, 0.90, ref xhigh, ref xlow, ref n);
-            Assert.AreEqual(10, xhigh);
-            Assert.AreEqual(90, xlow);
-            Assert.AreEqual(70, n);
+            ModBayesDLL.CredibleInterval(2, 2, 6, r, 0.90, ref lower, ref upper, ref median);
+            Assert.AreEqual(10, lower);
+            Assert.AreEqual(90, upper);
+            Assert.AreEqual(70, median);
 
-            ModBayesDLL.CredibleInterval(2, 2, 6, r, 0.80, ref xhigh, ref xlow, ref n);
-            Assert.AreEqual(10, xhigh);
-            Assert.AreEqual(90, xlow);
-            Assert.AreEqual(70, n);
+            ModBayesDLL.CredibleInterval(2, 2, 6, r, 0.80, ref lower, ref upper, ref median);
+            Assert.AreEqual(10, lower);
+            Assert.AreEqual(90, upper);
+            Assert.AreEqual(70, median);
 
-            ModBayesDLL.CredibleInterval(2, 2, 6, r, 0.70, ref xhigh, ref xlow, ref n);
+            ModBayesDLL.CredibleInterval(2, 2, 6, r, 0.70, ref lower, ref upper, ref median);
             // At 0.70 the bounds fall between the sorted values 10, 20, 70, 70, 90, giving the
             // interpolated values 12.5 and 85.
-            Assert.AreEqual(12.5, xhigh);
-            Assert.AreEqual(85, xlow);
-            Assert.AreEqual(70, n);
+            Assert.AreEqual(12.5, lower);
+            Assert.AreEqual(85, upper);
+            Assert.AreEqual(70, median);
 
-            ModBayesDLL.CredibleInterval(2, 2, 6, r, 0.68, ref xhigh, ref xlow, ref n);
+            ModBayesDLL.CredibleInterval(2, 2, 6, r, 0.68, ref lower, ref upper, ref median);
             // 13 is checked with a tolerance because the interpolated bound is not exactly
             // representable in floating point.
-            Assert.AreEqual(13, xhigh, 2E-15);
-            Assert.AreEqual(84, xlow);
-            Assert.AreEqual(70, n);
+            Assert.AreEqual(13, lower, 2E-15);
+            Assert.AreEqual(84, upper);
+            Assert.AreEqual(70, median);
 
-            ModBayesDLL.CredibleInterval(2, 2, 6, r, 0.60, ref xhigh, ref xlow, ref n);
-            Assert.AreEqual(15, xhigh);
-            Assert.AreEqual(80, xlow);
-            Assert.AreEqual(70, n);
+            ModBayesDLL.CredibleInterval(2, 2, 6, r, 0.60, ref lower, ref upper, ref median);
+            Assert.AreEqual(15, lower);
+            Assert.AreEqual(80, upper);
+            Assert.AreEqual(70, median);
 
-            ModBayesDLL.CredibleInterval(2, 2, 6, r, 0.50, ref xhigh, ref xlow, ref n);
-            Assert.AreEqual(17.5, xhigh);
-            Assert.AreEqual(75, xlow);
-            Assert.AreEqual(70, n);
+            ModBayesDLL.CredibleInterval(2, 2, 6, r, 0.50, ref lower, ref upper, ref median);
+            Assert.AreEqual(17.5, lower);
+            Assert.AreEqual(75, upper);
+            Assert.AreEqual(70, median);
 
             // The first argument selects the column, so column 3 holds each column-2 value divided
             // by ten: 1.75, 7.5 and 7.
-            ModBayesDLL.CredibleInterval(3, 2, 6, r, 0.50, ref xhigh, ref xlow, ref n);
-            Assert.AreEqual(1.75, xhigh);
-            Assert.AreEqual(7.5, xlow);
-            Assert.AreEqual(7, n);
+            ModBayesDLL.CredibleInterval(3, 2, 6, r, 0.50, ref lower, ref upper, ref median);
+            Assert.AreEqual(1.75, lower);
+            Assert.AreEqual(7.5, upper);
+            Assert.AreEqual(7, median);
 
         }
 

@@ -35,7 +35,7 @@ namespace Tester
             // The expected values depend on seed 1 and on the exact order of the calls, because
             // each call draws from the same generator. Reordering, inserting or removing a call
             // changes every later value.
-            double Limit = 0.00000000000001; // "e-14;
+            double Limit = 1E-14;
             var Random = new ZenraraRandom.CZenraraRanGen();
             Random.Initialize(1);
             Assert.AreEqual(0.874616304528926, ClassLibrary1.CProbability.GammaDeviate(1, 1, Random), Limit);
@@ -88,9 +88,9 @@ namespace Tester
         [Test()]
         public void DirichletDeviate()
         {
-            double Limit = 0.00000000000001; // "e-14;
+            double Limit = 1E-14;
             // Seeded with 1. Each assertion depends on all draws made before it, including the
-            // repeat call at 551 that reuses the same Alpha.
+            // repeated call that reuses the same Alpha.
             var Random = new ZenraraRandom.CZenraraRanGen();
             Random.Initialize(1);
 

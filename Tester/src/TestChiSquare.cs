@@ -29,36 +29,36 @@ namespace Tester
 		[Test()]
 		public void SmallProblem()
 		{
-			double e5 = .000001;
-			Assert.AreEqual(1, Gamma(2), e5);
-			Assert.AreEqual(2, Gamma(3), e5);
-			Assert.AreEqual(6, Gamma(4), e5);
-			Assert.AreEqual(24, Gamma(5), e5);
-			Assert.AreEqual(120, Gamma(6), e5);
-			Assert.AreEqual(720, Gamma(7), e5);
+			double tolerance = .000001;
+			Assert.AreEqual(1, Gamma(2), tolerance);
+			Assert.AreEqual(2, Gamma(3), tolerance);
+			Assert.AreEqual(6, Gamma(4), tolerance);
+			Assert.AreEqual(24, Gamma(5), tolerance);
+			Assert.AreEqual(120, Gamma(6), tolerance);
+			Assert.AreEqual(720, Gamma(7), tolerance);
 
-			e5 = .000000001;
-			Assert.AreEqual(Math.Log(1), MathLib.LogGamma(2), e5);
-			Assert.AreEqual(Math.Log(2), MathLib.LogGamma(3), e5);
-			Assert.AreEqual(Math.Log(6), MathLib.LogGamma(4), e5);
-			Assert.AreEqual(Math.Log(24), MathLib.LogGamma(5), e5);
-			Assert.AreEqual(Math.Log(120), MathLib.LogGamma(6), e5);
-			Assert.AreEqual(Math.Log(720), MathLib.LogGamma(7), e5);
+			tolerance = .000000001;
+			Assert.AreEqual(Math.Log(1), MathLib.LogGamma(2), tolerance);
+			Assert.AreEqual(Math.Log(2), MathLib.LogGamma(3), tolerance);
+			Assert.AreEqual(Math.Log(6), MathLib.LogGamma(4), tolerance);
+			Assert.AreEqual(Math.Log(24), MathLib.LogGamma(5), tolerance);
+			Assert.AreEqual(Math.Log(120), MathLib.LogGamma(6), tolerance);
+			Assert.AreEqual(Math.Log(720), MathLib.LogGamma(7), tolerance);
 
-			e5 = .000001;
+			tolerance = .000001;
 			// ChiSquare returns the upper-tail probability. 3.84146 is the 5% critical value for 1
 			// degree of freedom.
-			Assert.AreEqual(.05, MathLib.ChiSquare(3.84146, 1), e5);
-			Assert.AreEqual(.90, MathLib.ChiSquare(.21072, 2), e5);
-			Assert.AreEqual(.05, MathLib.ChiSquare(5.99147, 2), e5);
-			Assert.AreEqual(.05, MathLib.ChiSquare(124.342, 100), e5);
+			Assert.AreEqual(.05, MathLib.ChiSquare(3.84146, 1), tolerance);
+			Assert.AreEqual(.90, MathLib.ChiSquare(.21072, 2), tolerance);
+			Assert.AreEqual(.05, MathLib.ChiSquare(5.99147, 2), tolerance);
+			Assert.AreEqual(.05, MathLib.ChiSquare(124.342, 100), tolerance);
 
 			// A negative or zero statistic gives a tail probability of 1. A huge statistic gives
 			// 0.
-			Assert.AreEqual(1, MathLib.ChiSquare(-1, 1), e5);
-			Assert.AreEqual(1, MathLib.ChiSquare(0, 1), e5);
-			Assert.AreEqual(0, MathLib.ChiSquare(100000, 1), e5);
-			Assert.AreEqual(0, MathLib.ChiSquare(100000, 100), e5);
+			Assert.AreEqual(1, MathLib.ChiSquare(-1, 1), tolerance);
+			Assert.AreEqual(1, MathLib.ChiSquare(0, 1), tolerance);
+			Assert.AreEqual(0, MathLib.ChiSquare(100000, 1), tolerance);
+			Assert.AreEqual(0, MathLib.ChiSquare(100000, 100), tolerance);
 
 		}
 

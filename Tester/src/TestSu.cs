@@ -26,9 +26,6 @@ namespace Tester
 		public void IsZero()
 		{
 			AssertIsNotZero( "" );
-			AssertIsNotZero( "" );
-			AssertIsNotZero( "" );
-			AssertIsNotZero( "" );
 			AssertIsNotZero( "abc " );
 			AssertIsNotZero( " abc" );
 			AssertIsNotZero( "abc" );

@@ -192,19 +192,19 @@ internal class Utility
 
     internal static void CopyToSubversionScratch()
     {
-        string frum;
-        string too;
+        string source;
+        string destination;
         CopyToSubversionScratch_Sub("A/amosutilities/Tester1/AdditionalExamples");
 
         CopyToSubversionScratch_Sub("A/amosutilities/Tester1/AdditionalExamples2");
 
         if (IsRunningOnDevelopmentMachine())
         {
-            frum = @"C:/A/amosutilities/Tester1/AdditionalExamples2/R";
-            too = @"C:/subversionscratch/A/amosutilities/Tester1/AdditionalExamples2/R";
-            if (!Directory.Exists(too))
+            source = @"C:/A/amosutilities/Tester1/AdditionalExamples2/R";
+            destination = @"C:/subversionscratch/A/amosutilities/Tester1/AdditionalExamples2/R";
+            if (!Directory.Exists(destination))
             {
-                Microsoft.VisualBasic.FileIO.FileSystem.CopyDirectory(frum, too);
+                Microsoft.VisualBasic.FileIO.FileSystem.CopyDirectory(source, destination);
             }
         }
 
@@ -218,31 +218,31 @@ internal class Utility
     /// ZENRARA_VERSION value. An existing destination is left untouched.
     /// </summary>
     internal static void CopyToSubversionScratch_Sub(string subFolder) {
-        string frum;
+        string source;
         if (IsRunningOnDevelopmentMachine())
 	    {
-            frum = "C:/" + subFolder;
+            source = "C:/" + subFolder;
 	    }
         else
         {
-            frum = @"\\build" + Environment.GetEnvironmentVariable("ZENRARA_VERSION") + @"\c\" + subFolder;
+            source = @"\\build" + Environment.GetEnvironmentVariable("ZENRARA_VERSION") + @"\c\" + subFolder;
 	    }
 
-        string too = "C:/subversionscratch/" + subFolder;
-        if (!Directory.Exists(too))
+        string destination = "C:/subversionscratch/" + subFolder;
+        if (!Directory.Exists(destination))
         {
-            Microsoft.VisualBasic.FileIO.FileSystem.CopyDirectory(frum, too);
+            Microsoft.VisualBasic.FileIO.FileSystem.CopyDirectory(source, destination);
         }
     }
 
     internal static void CopyToTesting2()
     {
-        string frum = "C:/subversionscratch/a/amosutilities/testing2";
-        string too = "c:/testing2";
-        if (!Directory.Exists(too))
+        string source = "C:/subversionscratch/a/amosutilities/testing2";
+        string destination = "c:/testing2";
+        if (!Directory.Exists(destination))
         {
-            Microsoft.VisualBasic.FileIO.FileSystem.CopyDirectory(frum, too);
-            Su.MakeDirectory(too + "/TestOutput");
+            Microsoft.VisualBasic.FileIO.FileSystem.CopyDirectory(source, destination);
+            Su.MakeDirectory(destination + "/TestOutput");
         }
 
         /// Delete all files in this folder so any test can be first.
