@@ -5,7 +5,7 @@ using System.Linq;
 namespace Tester
 {
 	/// <summary>
-	/// Stands where the converter's helper stood: the command line as a collection.
+	/// The program's command line as a collection, as Module1.Unused_Main reads it.
 	/// </summary>
 	static class ConversionHelper
 	{
