@@ -19,14 +19,14 @@ namespace ProgramEditorCLI
             Trace.AutoFlush = true;
 
             Rr.Init("ScriptEditorCLI");
-            string tsOpenNow = "";
+            string pathToOpen = "";
             // Zero or several arguments leave the path empty, so no file is opened.
             if (commandLine.Length == 1)
             {
-                tsOpenNow = commandLine[0];
+                pathToOpen = commandLine[0];
             }
 
-            theEditorForGeneralUse = new EditorForGeneralUse(tsOpenNow);
+            theEditorForGeneralUse = new EditorForGeneralUse(pathToOpen);
             // ShowDialog blocks until the editor window closes, after which Main returns and the
             // program ends.
             theEditorForGeneralUse.TheForm.ShowDialog();
