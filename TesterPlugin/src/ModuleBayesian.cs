@@ -120,10 +120,10 @@ namespace Tester
                         AreEqual(4, columns.Max, 0.274840861558914d);
 
                         // Early startdate means higher score
-                        if (!IsForceEnglish() && (System.Globalization.CultureInfo.CurrentCulture.LCID & 0xFF) == LANGID_JAPANESE)
+                        if (IsJapanese())
                         {
                             // The variable label in the Picture column is localized, so the
-                            // expected text depends on the same culture test as IsJapanese.
+                            // expected text depends on IsJapanese.
                             AreEqual(5, columns.Picture, "経過平方根<--開始年");
                         }
                         else
@@ -194,7 +194,7 @@ namespace Tester
 
                         // Data table is understood to be on Page 1 of FrmMain
                         AreEqual(4, columns.Mean, 70.9689385131836);
-                        if (!IsForceEnglish() && (System.Globalization.CultureInfo.CurrentCulture.LCID & 0xFF) == LANGID_JAPANESE)
+                        if (IsJapanese())
                         {
                             AreEqual(5, columns.Picture, "ﾎﾞｷｬﾌﾞﾗﾘ");
                         }

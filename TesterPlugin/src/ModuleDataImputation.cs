@@ -349,9 +349,9 @@ static class ModuleDataImputation
         // Check that the result is ok.
         Module1.MustEqual(nRows, 309, "Number of rows");
         Module1.MustEqual(nColumns, 5, "Number of columns");
-        // The low byte of the LCID is the primary language, and 17 is Japanese. For Japanese the
-        // example's variable names come out in Japanese unless English is forced.
-        if (!Module1.IsForceEnglish() && (CultureInfo.CurrentCulture.LCID & 255) == ModuleBayesian.LANGID_JAPANESE)
+        // Under a Japanese culture the example's variable names come out in Japanese unless
+        // English is forced.
+        if (ModuleBayesian.IsJapanese())
         {
             Module1.MustEqual(rawData[0, 0], "経過平方根", "Variable name 0");
             Module1.MustEqual(rawData[0, 1], "年齢", "Variable name 1");
